@@ -1,0 +1,12 @@
+using StackedBarsTheme;
+
+namespace Example
+{
+    public static class Program
+    {
+        public static void Main()
+        {
+            new App().Run();
+        }
+    }
+}
