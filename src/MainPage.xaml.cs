@@ -98,7 +98,6 @@ namespace StackedBarsTheme
                 // Produces exactly ten items, one per category 0 to 9.
                 for (int i = 0; i < 10; i++)
                 {
-                    int xValue = i;
                     // The upper bound of Next is exclusive, so this yields -1000 to 2999; negative
                     // values sit below zero in the stack.
                     double y1Value = rand.Next(-1000, 3000);
@@ -106,7 +105,7 @@ namespace StackedBarsTheme
                     // The three ranges overlap and rise, so the top segment is usually the
                     // largest, e.g. 500 + 3000 + 7000 = 10500 for one bar.
                     double y3Value = rand.Next(4000, 10000);
-                    items.Add(new DataObject(xValue, y1Value, y2Value, y3Value));
+                    items.Add(new DataObject(i, y1Value, y2Value, y3Value));
                 }
 
                 return items;
